@@ -1,0 +1,17 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using BLL;
+using BOL;
+using Newtonsoft.Json;
+
+namespace MeldeVel
+{
+    public partial class KnockoutTest : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+    }
+}

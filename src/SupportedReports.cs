@@ -1,0 +1,12 @@
+using System.Web;
+
+public enum SupportedReports
+{
+    DepositStatementReport,
+    WithdrawalStatementReport,
+    TransferStatementReport,
+    CustomerStatementReport,
+    DailyBalanceReport,
+    DailyBalanceCashReport,
+    CustomerListReport
+};
