@@ -1,0 +1,8 @@
+namespace BOL
+{
+    public enum ActionType
+    {
+        Deposit,
+        LocalAPI
+    }
+}

@@ -1,0 +1,7 @@
+namespace BOL
+{
+    public class Company
+    {
+        public string CompanyName { get; set; }
+    }
+}

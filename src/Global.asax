@@ -1,0 +1,1 @@
+<%@ Application Inherits="MeldeVel.Global" Language="C#" %>

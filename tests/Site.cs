@@ -1,0 +1,42 @@
+using System.Net;
+using System.Text;
+using System.Text.Json;
+using System.Text.RegularExpressions;
+
+namespace MeldeVel.Tests;
+
+// A browser session against the started site (MELDEVEL_URL, default http://127.0.0.1:8080/).
+public class Site
+{
+    public readonly HttpClient Client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() })
+    {
+        BaseAddress = new Uri(Environment.GetEnvironmentVariable("MELDEVEL_URL") ?? "http://127.0.0.1:8080/")
+    };
+
+    public static async Task<Site> SignedIn()
+    {
+        var site = new Site();
+        await site.SignIn("admin", "admin123");
+        return site;
+    }
+
+    public async Task<HttpResponseMessage> SignIn(string username, string password)
+    {
+        var page = await Client.GetStringAsync("Login.aspx");
+        return await Client.PostAsync("Login.aspx", new FormUrlEncodedContent(new Dictionary<string, string>
+        {
+            ["__VIEWSTATE"] = Hidden(page, "__VIEWSTATE"), ["__EVENTVALIDATION"] = Hidden(page, "__EVENTVALIDATION"),
+            ["txtUsername"] = username, ["txtPassword"] = password, ["btnLogin"] = "Login"
+        }));
+    }
+
+    public static string Hidden(string page, string id) => Regex.Match(page, "id=\"" + id + "\" value=\"([^\"]*)\"").Groups[1].Value;
+
+    // Posts JSON to a page method; its answer "d", parsed once more where the method answers a JSON string.
+    public async Task<JsonElement> Call(string pageMethod, object args)
+    {
+        var response = await Client.PostAsync(pageMethod, new StringContent(JsonSerializer.Serialize(args), Encoding.UTF8, "application/json"));
+        var d = JsonDocument.Parse(await response.Content.ReadAsStringAsync()).RootElement.GetProperty("d");
+        return d.ValueKind == JsonValueKind.String && (d.GetString().StartsWith('[') || d.GetString().StartsWith('{')) ? JsonDocument.Parse(d.GetString()).RootElement : d;
+    }
+}
