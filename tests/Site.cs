@@ -3,6 +3,8 @@ using System.Text;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace MeldeVel.Tests;
 
 // A browser session against the started site (MELDEVEL_URL, default http://127.0.0.1:8080/).
@@ -38,5 +40,22 @@ public class Site
         var response = await Client.PostAsync(pageMethod, new StringContent(JsonSerializer.Serialize(args), Encoding.UTF8, "application/json"));
         var d = JsonDocument.Parse(await response.Content.ReadAsStringAsync()).RootElement.GetProperty("d");
         return d.ValueKind == JsonValueKind.String && (d.GetString().StartsWith('[') || d.GetString().StartsWith('{')) ? JsonDocument.Parse(d.GetString()).RootElement : d;
+    }
+
+    public async Task<JsonElement> SaveCustomer(string op, long id, string lastName, string documentNumber = "D1") =>
+        await Call("Customers.aspx/CustomerOperations", new
+        {
+            customer = new { CustomerID = id, FirstName = "Test", MiddleName = "", LastName = lastName, CustomerPhone = "555" },
+            customerDocument = new { DocumentTypeID = 1, DocumentNumber = documentNumber, IssuedBy = "Home Office" },
+            DateOfBirth = "01/02/1990", IssuedDate = "03/04/2020", ExpireDate = "", Op = op
+        });
+
+    // A new customer with a name no other has; its account number.
+    public async Task<long> NewAccount()
+    {
+        string lastName = "T" + Guid.NewGuid().ToString("N");
+        await SaveCustomer("Add", 0, lastName);
+        return (await Call("DataLoader.aspx/FillAccountsWithDropdown", new { })).EnumerateArray()
+            .Single(a => a.GetProperty("AccountName").GetString().EndsWith(lastName)).GetProperty("CustomerID").GetInt64();
     }
 }
