@@ -58,4 +58,19 @@ public class Site
         return (await Call("DataLoader.aspx/FillAccountsWithDropdown", new { })).EnumerateArray()
             .Single(a => a.GetProperty("AccountName").GetString().EndsWith(lastName)).GetProperty("CustomerID").GetInt64();
     }
+
+    // A day that no other test run is likely to have used, as dd/MM/yyyy.
+    public static string NewDay() => new DateTime(2100, 1, 1).AddDays(Random.Shared.Next(300000)).ToString("dd/MM/yyyy");
+
+    // Add, Update or Delete of a deposit, withdrawal or transfer (page "Deposit", "Withdrawal" or "Transfer").
+    public Task<JsonElement> Move(string page, string op, object record, string date)
+    {
+        var args = new Dictionary<string, object> { [page.ToLower()] = record, [page == "Withdrawal" ? "WithDrawalDate" : page + "Date"] = date, ["Op"] = op };
+        return Call(page + "s.aspx/" + page + "Operations", args);
+    }
+
+    // The account's balance per currency.
+    public async Task<Dictionary<string, decimal>> Balance(long account) =>
+        (await Call("DataLoader.aspx/GetAccountBalanceByAccountNo", new { AccountNo = account.ToString() })).EnumerateArray()
+            .ToDictionary(r => r.GetProperty("CurrencyCode").GetString(), r => r.GetProperty("Balance").GetDecimal());
 }

@@ -49,6 +49,8 @@ namespace BLL
                         return new ResponseMessage { Message = "The journal of " + closedDay.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + " is closed" };
 
                     Db.Execute(conn, sql, new object[] { "@id", id, "@from", from, "@to", to, "@currency", currency, "@amount", amount, "@date", date }.Concat(extra).ToArray());
+                    if (op == "Add")
+                        id = Convert.ToInt64(Db.Scalar(conn, "SELECT last_insert_rowid()"));
 
                     var overdrawn = touched.FirstOrDefault(t => Convert.ToDecimal(Db.Scalar(conn,
                         "SELECT IFNULL(SUM(Amount), 0) FROM AccountMovements WHERE AccountNo = @account AND CurrencyCode = @currency",
@@ -62,7 +64,7 @@ namespace BLL
             {
                 return new ResponseMessage { Message = kind + " not saved: " + ex.Message };
             }
-            return new ResponseMessage { Success = true, Message = kind + (op == "Add" ? " added" : op == "Update" ? " updated" : " deleted") };
+            return new ResponseMessage { Success = true, Message = kind + " " + id + (op == "Add" ? " added" : op == "Update" ? " updated" : " deleted") };
         }
 
         // Rows of one table (Deposits or Withdrawals) dated from start to end inclusive, of one account or of every

@@ -54,3 +54,31 @@ function day(value) {
     var d = value ? new Date(+/-?\d+/.exec(value)[0]) : new Date();
     return ('0' + d.getDate()).slice(-2) + '/' + ('0' + (d.getMonth() + 1)).slice(-2) + '/' + d.getFullYear();
 }
+
+// A deposit, withdrawal or transfer form: accounts (select.account) and currencies to choose from, the first
+// account's balance, and Add, Update and Delete buttons that send the fields as the object named key, and the date.
+function money(method, key, fields, date) {
+    fill('CurrencyCode', 'FillCurrenciesWithDropdown', 'CurrencyCode', 'CurrencyName');
+    document.querySelectorAll('select.account').forEach(function (s) {
+        fill(s.id, 'FillAccountsWithDropdown', 'CustomerID', 'AccountName', balance);
+        s.onchange = balance;
+    });
+    $(date).value = day();
+    ['Add', 'Update', 'Delete'].forEach(function (op) {
+        var button = $('buttons').appendChild(document.createElement('button'));
+        button.type = 'button';
+        button.textContent = op;
+        button.onclick = function () {
+            var args = { Op: op };
+            args[key] = values(fields);
+            args[date] = $(date).value;
+            call(method, args, function (answer) { notify(answer, balance); });
+        };
+    });
+}
+
+function balance() {
+    call('DataLoader.aspx/GetAccountBalanceByAccountNo', { AccountNo: document.querySelector('select.account').value }, function (rows) {
+        $('balance').textContent = rows.map(function (r) { return r.CurrencyCode + ' ' + r.Balance; }).join(', ') || 'none';
+    });
+}
