@@ -1,19 +1,16 @@
 #!/usr/bin/env bash
-# Builds the site and serves it on http://127.0.0.1:8080: Debian's mono-fastcgi-server4 (on 127.0.0.1:9000)
-# behind Debian's nginx.
-#   bash site.sh start   installs what is missing, builds, starts the site and keeps it running (Ctrl+C stops it)
-#   bash site.sh test    installs what is missing, builds, starts the site, runs the tests, stops the site
+# Serves the site on http://127.0.0.1:8080: Debian's mono-fastcgi-server4 (127.0.0.1:9000) behind Debian's nginx.
+#   bash site.sh start   install what is missing, build, start the site and keep it running (Ctrl+C stops it)
+#   bash site.sh test    install what is missing, build, start the site, run the tests, stop the site
 set -euo pipefail
 root=$(cd "$(dirname "$0")" && pwd)
 src=$root/src
 run=$root/.run
-sudo=""; [ "$(id -u)" = 0 ] || sudo=sudo
 
-install() {
-  command -v fastcgi-mono-server4 >/dev/null && command -v nginx >/dev/null && [ -f /usr/lib/mono/4.5/Mono.Data.Sqlite.dll ] && return
-  $sudo apt-get update
-  $sudo env DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete mono-fastcgi-server4 nginx-light
-}
+if ! command -v fastcgi-mono-server4 >/dev/null || ! command -v nginx >/dev/null || [ ! -f /usr/lib/mono/4.5/Mono.Data.Sqlite.dll ]; then
+  apt-get update
+  env DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete mono-fastcgi-server4 nginx-light
+fi
 
 start() {
   dotnet build "$src/MeldeVel.csproj" -nologo -v q
@@ -31,7 +28,6 @@ http {
     location / {
       root $src;
       fastcgi_pass 127.0.0.1:9000;
-      fastcgi_index Default.aspx;
       include /etc/nginx/fastcgi_params;
       fastcgi_param PATH_INFO "";
       fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
@@ -46,18 +42,18 @@ CONF
     curl -sf -o /dev/null http://127.0.0.1:8080/Login.aspx && { echo "site: http://127.0.0.1:8080/Login.aspx"; return; }
     sleep 1
   done
-  echo "site did not start; see $run/mono.log" >&2
+  echo "site did not start; see .run/mono.log" >&2
   return 1
 }
 
 stop() {
   nginx -c "$run/nginx.conf" -s stop 2>/dev/null || true
-  [ -f "$run/mono.pid" ] && kill "$(cat "$run/mono.pid")" 2>/dev/null || true
+  kill "$(cat "$run/mono.pid")" 2>/dev/null || true
 }
 
-install
+trap stop EXIT
 case "${1:-start}" in
-  start) trap stop EXIT INT TERM; start; wait ;;
-  test) trap stop EXIT; start; dotnet test "$root/tests" -nologo ;;
+  start) start; wait ;;
+  test) start; dotnet test "$root/tests" -nologo ;;
   *) echo "usage: bash site.sh start|test" >&2; exit 2 ;;
 esac

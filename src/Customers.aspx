@@ -10,25 +10,20 @@
     <button type="button" onclick="save('Add')">Add</button>
     <button type="button" onclick="save('Update')">Update</button>
     <button type="button" onclick="save('Delete')">Delete</button>
-    <table border="1">
-        <thead><tr><th>Account</th><th>Name</th><th>Phone</th><th>Document</th><th>Number</th><th>Issued by</th></tr></thead>
-        <tbody id="customers"></tbody>
-    </table>
+    <div id="customers"></div>
 </form>
 <script>
     function load() {
-        call('Customers.aspx/GetAllCustomers', {}, function (rows) {
-            table('customers', rows, ['CustomerID', 'CustomerName', 'CustomerPhone',
-                function (c) { var o = $('DocumentTypeID').querySelector('[value="' + c.DocDetails.DocumentTypeID + '"]'); return o ? o.text : ''; },
-                function (c) { return c.DocDetails.DocumentNumber; }, function (c) { return c.DocDetails.IssuedBy; }], pick);
+        call('Customers.aspx/GetAllCustomers', {}, function (customers) {
+            grid('customers', customers.map(function (c) {
+                return { Account: c.CustomerID, Name: c.CustomerName, Phone: c.CustomerPhone, Document: c.DocDetails.DocumentNumber, 'Issued by': c.DocDetails.IssuedBy };
+            }), function (i) {
+                var c = customers[i], doc = c.DocDetails, names = c.CustomerName.split(' ');
+                var form = { CustomerID: c.CustomerID, FirstName: names[0], MiddleName: names[1], LastName: names[2], CustomerPhone: c.CustomerPhone,
+                    DocumentTypeID: doc.DocumentTypeID, DocumentNumber: doc.DocumentNumber, IssuedBy: doc.IssuedBy, IssuedDate: day(doc.IssuedDate), ExpireDate: day(doc.ExpireDate) };
+                for (var id in form) $(id).value = form[id];
+            });
         });
-    }
-    function pick(c) {
-        var names = c.CustomerName.split(' ');
-        var doc = c.DocDetails;
-        $('CustomerID').value = c.CustomerID; $('FirstName').value = names[0]; $('MiddleName').value = names[1]; $('LastName').value = names[2];
-        $('CustomerPhone').value = c.CustomerPhone; $('DocumentTypeID').value = doc.DocumentTypeID; $('DocumentNumber').value = doc.DocumentNumber;
-        $('IssuedBy').value = doc.IssuedBy; $('IssuedDate').value = day(doc.IssuedDate); $('ExpireDate').value = day(doc.ExpireDate);
     }
     function save(op) {
         var args = values(['DateOfBirth', 'IssuedDate', 'ExpireDate']);
@@ -37,6 +32,7 @@
         args.Op = op;
         call('Customers.aspx/CustomerOperations', args, function (answer) { notify(answer, load); });
     }
-    fill('DocumentTypeID', 'FillDocumentTypesWithDropdown', 'DocTypeId', 'DocumentTypeName', load);
+    fill('DocumentTypeID', 'FillDocumentTypesWithDropdown', 'DocTypeId', 'DocumentTypeName');
+    load();
 </script>
 </asp:Content>

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" MasterPageFile="~/SiteMaster.Master" Inherits="MeldeVel.Deposits" Title="Deposits" %>
 <asp:Content ContentPlaceHolderID="cphMainContent" runat="server">
     <h2>Deposits</h2>
-    Deposit ID (for Update and Delete) <input id="DepositID" value="0" /><br />
+    Deposit ID <input id="DepositID" value="0" /><br />
     Account <select id="CustomerID" class="account"></select><br />
     Balance: <span id="balance"></span><br />
     Currency <select id="CurrencyCode"></select> Amount <input id="Amount" /> Date <input id="DepositDate" placeholder="dd/MM/yyyy" />

@@ -41,10 +41,10 @@ namespace MeldeVel
                 string hdnReportFooter = Convert.ToString(Request.Form["hdnReportFooter"]);
 
                 if (eventArgument == "callExport2PDFMethod")
-                    this.DownloadAsPDF(new ZenneTra.GenerateReport(SupportedReports.DepositStatementReport, reportTitle, reportDate).PreparePDFReport(dateParams));
+                    this.DownloadAsPDF(new ZenneTra.GenerateReport(SupportedReports.WithdrawalStatementReport, reportTitle, reportDate).PreparePDFReport(dateParams));
 
                 if (eventArgument == "callExport2ExcelMethod")
-                    this.DownloadAsExcel(new ZenneTra.GenerateReport(SupportedReports.DepositStatementReport, reportTitle, reportDate, hdnReportFooter).PrepareExcelReport(dateParams));
+                    this.DownloadAsExcel(new ZenneTra.GenerateReport(SupportedReports.WithdrawalStatementReport, reportTitle, reportDate, hdnReportFooter).PrepareExcelReport(dateParams));
             }
         }
 

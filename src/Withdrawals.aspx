@@ -1,7 +1,7 @@
 <%@ Page Language="C#" MasterPageFile="~/SiteMaster.Master" Inherits="MeldeVel.Withdrawals" Title="Withdrawals" %>
 <asp:Content ContentPlaceHolderID="cphMainContent" runat="server">
     <h2>Withdrawals</h2>
-    Withdrawal ID (for Update and Delete) <input id="WithdrawalID" value="0" /><br />
+    Withdrawal ID <input id="WithdrawalID" value="0" /><br />
     Account <select id="CustomerID" class="account"></select><br />
     Balance: <span id="balance"></span><br />
     Currency <select id="CurrencyCode"></select> Amount <input id="Amount" /> Date <input id="WithDrawalDate" placeholder="dd/MM/yyyy" />

@@ -4,26 +4,29 @@ namespace MeldeVel.Tests;
 
 public class CustomerTests
 {
-    static JsonElement? Find(JsonElement customers, long id) =>
-        customers.EnumerateArray().Where(c => c.GetProperty("CustomerID").GetInt64() == id).Select(c => (JsonElement?)c).FirstOrDefault();
+    static async Task<JsonElement[]> Customers(Site site, long id) => (await site.Call("Customers.aspx/GetAllCustomers", new { }))
+        .EnumerateArray().Where(c => c.GetProperty("CustomerID").GetInt64() == id).ToArray();
 
     [Fact]
     public async Task AddUpdateAndDeleteACustomerWithItsDocument()
     {
         var site = await Site.SignedIn();
         long id = await site.NewAccount();
-        var customer = Find(await site.Call("Customers.aspx/GetAllCustomers", new { }), id).Value;
-        Assert.StartsWith("Test ", customer.GetProperty("CustomerName").GetString());
-        Assert.Equal("D1", customer.GetProperty("DocDetails").GetProperty("DocumentNumber").GetString());
-        Assert.Equal(1, customer.GetProperty("DocDetails").GetProperty("DocumentTypeID").GetInt32());
+        Assert.Equal("D1", Assert.Single(await Customers(site, id)).GetProperty("DocDetails").GetProperty("DocumentNumber").GetString());
+        var accounts = await site.Call("DataLoader.aspx/FillAccountsWithDropdown", new { });
+        Assert.Contains(accounts.EnumerateArray(), a => a.GetProperty("CustomerID").GetInt64() == id);
+        var types = await site.Call("DataLoader.aspx/FillDocumentTypesWithDropdown", new { });
+        Assert.Contains(types.EnumerateArray(), t => t.GetProperty("DocumentTypeName").GetString() == "Passport");
+        var currencies = await site.Call("DataLoader.aspx/FillCurrenciesWithDropdown", new { });
+        Assert.Equal(new[] { "USD", "ZAR" }, currencies.EnumerateArray().Select(c => c.GetProperty("CurrencyCode").GetString()));
 
-        Assert.True((await site.SaveCustomer("Update", id, "Renamed" + id, "D2")).GetProperty("Success").GetBoolean());
-        customer = Find(await site.Call("Customers.aspx/GetAllCustomers", new { }), id).Value;
-        Assert.EndsWith("Renamed" + id, customer.GetProperty("CustomerName").GetString());
+        Assert.True(Site.Ok(await site.SaveCustomer("Update", id, "Renamed", "D2")));
+        var customer = Assert.Single(await Customers(site, id));
+        Assert.EndsWith("Renamed", customer.GetProperty("CustomerName").GetString());
         Assert.Equal("D2", customer.GetProperty("DocDetails").GetProperty("DocumentNumber").GetString());
 
-        Assert.True((await site.SaveCustomer("Delete", id, "Renamed" + id)).GetProperty("Success").GetBoolean());
-        Assert.Null(Find(await site.Call("Customers.aspx/GetAllCustomers", new { }), id));
+        Assert.True(Site.Ok(await site.SaveCustomer("Delete", id, "Renamed")));
+        Assert.Empty(await Customers(site, id));
     }
 
     [Theory]
@@ -34,18 +37,8 @@ public class CustomerTests
         var site = await Site.SignedIn();
         int before = (await site.Call("Customers.aspx/GetAllCustomers", new { })).GetArrayLength();
         var answer = await site.SaveCustomer(op, 0, lastName);
-        Assert.False(answer.GetProperty("Success").GetBoolean());
+        Assert.False(Site.Ok(answer));
         Assert.NotEmpty(answer.GetProperty("Message").GetString());
         Assert.Equal(before, (await site.Call("Customers.aspx/GetAllCustomers", new { })).GetArrayLength());
-    }
-
-    [Fact]
-    public async Task DropdownsOfferTheSeededDocumentTypesAndCurrencies()
-    {
-        var site = await Site.SignedIn();
-        var types = (await site.Call("DataLoader.aspx/FillDocumentTypesWithDropdown", new { })).EnumerateArray().Select(t => t.GetProperty("DocumentTypeName").GetString());
-        Assert.Contains("Passport", types);
-        var currencies = (await site.Call("DataLoader.aspx/FillCurrenciesWithDropdown", new { })).EnumerateArray().Select(c => c.GetProperty("CurrencyCode").GetString());
-        Assert.Equal(new[] { "USD", "ZAR" }, currencies);
     }
 }

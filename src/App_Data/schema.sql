@@ -1,4 +1,3 @@
--- Run once, when the database file is still empty (BLL.Db.Open).
 CREATE TABLE Companies (CompanyID INTEGER PRIMARY KEY, CompanyName TEXT NOT NULL);
 CREATE TABLE Users (UserID TEXT PRIMARY KEY, Username TEXT NOT NULL UNIQUE, PasswordHash TEXT NOT NULL,
     FullName TEXT NOT NULL, CompanyID INTEGER NOT NULL REFERENCES Companies);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using BOL;
 using Mono.Data.Sqlite;
 
@@ -16,20 +15,16 @@ namespace BLL
         public List<Customer> GetAllCustomersWithDocument()
         {
             using (var conn = Db.Open())
-                return Db.Query(conn,
-                    "SELECT c.CustomerID, c.FirstName, c.MiddleName, c.LastName, c.CustomerPhone, c.DateOfBirth, c.CreatedBy, " +
-                    "d.DocumentTypeID, d.DocumentNumber, d.IssuedBy, d.IssuedDate, d.ExpireDate " +
-                    "FROM Customers c LEFT JOIN CustomerDocuments d ON d.CustomerID = c.CustomerID ORDER BY c.CustomerID",
-                    r => new Customer
+                return Db.Query(conn, "SELECT * FROM Customers LEFT JOIN CustomerDocuments USING (CustomerID) ORDER BY CustomerID", r => new Customer
+                {
+                    CustomerID = (long)r["CustomerID"], FirstName = (string)r["FirstName"], MiddleName = r["MiddleName"] as string, LastName = (string)r["LastName"],
+                    CustomerPhone = r["CustomerPhone"] as string, DateOfBirth = Db.Date(r["DateOfBirth"]), CreatedBy = r["CreatedBy"] as string,
+                    DocumentDetails = new CustomerDocument
                     {
-                        CustomerID = r.GetInt64(0), FirstName = r.GetString(1), MiddleName = r[2] as string, LastName = r.GetString(3),
-                        CustomerPhone = r[4] as string, DateOfBirth = Db.Date(r[5]), CreatedBy = r[6] as string,
-                        DocumentDetails = new CustomerDocument
-                        {
-                            DocumentTypeID = r.IsDBNull(7) ? 0 : r.GetInt64(7), DocumentNumber = r[8] as string, IssuedBy = r[9] as string,
-                            IssuedDate = Db.Date(r[10]), ExpireDate = Db.Date(r[11])
-                        }
-                    });
+                        DocumentTypeID = r["DocumentTypeID"] as long? ?? 0, DocumentNumber = r["DocumentNumber"] as string, IssuedBy = r["IssuedBy"] as string,
+                        IssuedDate = Db.Date(r["IssuedDate"]), ExpireDate = Db.Date(r["ExpireDate"])
+                    }
+                });
         }
 
         public ResponseMessage CustomerOperations(Customer customer, string op)
@@ -41,27 +36,20 @@ namespace BLL
             var document = customer.DocumentDetails ?? new CustomerDocument();
             var args = new object[] { "@id", customer.CustomerID, "@first", customer.FirstName, "@middle", customer.MiddleName, "@last", customer.LastName,
                 "@phone", customer.CustomerPhone, "@birth", customer.DateOfBirth, "@by", customer.CreatedBy, "@on", DateTime.Now,
-                "@type", document.DocumentTypeID, "@number", document.DocumentNumber, "@issuer", document.IssuedBy,
-                "@issued", document.IssuedDate, "@expires", document.ExpireDate };
+                "@type", document.DocumentTypeID, "@number", document.DocumentNumber, "@issuer", document.IssuedBy, "@issued", document.IssuedDate, "@expires", document.ExpireDate };
             try
             {
                 using (var conn = Db.Open())
                 using (var tx = conn.BeginTransaction())
                 {
                     if (op == "Add")
-                    {
-                        Db.Execute(conn, "INSERT INTO Customers (FirstName, MiddleName, LastName, CustomerPhone, DateOfBirth, CreatedBy, CreatedDate) " +
-                            "VALUES (@first, @middle, @last, @phone, @birth, @by, @on)", args);
-                        customer.CustomerID = Convert.ToInt64(Db.Scalar(conn, "SELECT last_insert_rowid()"));
-                        args[1] = customer.CustomerID;
-                    }
-                    else if (Db.Execute(conn, op == "Update"
-                        ? "UPDATE Customers SET FirstName = @first, MiddleName = @middle, LastName = @last, CustomerPhone = @phone, DateOfBirth = @birth WHERE CustomerID = @id"
-                        : "DELETE FROM Customers WHERE CustomerID = @id", args) == 0)
+                        args[1] = customer.CustomerID = Convert.ToInt64(Db.Scalar(conn, "INSERT INTO Customers (FirstName, MiddleName, LastName, CustomerPhone, DateOfBirth, " +
+                            "CreatedBy, CreatedDate) VALUES (@first, @middle, @last, @phone, @birth, @by, @on); SELECT last_insert_rowid()", args));
+                    else if (Db.Execute(conn, op == "Delete" ? "DELETE FROM Customers WHERE CustomerID = @id" : "UPDATE Customers SET FirstName = @first, " +
+                        "MiddleName = @middle, LastName = @last, CustomerPhone = @phone, DateOfBirth = @birth WHERE CustomerID = @id", args) == 0)
                         return new ResponseMessage { Message = "Customer " + customer.CustomerID + " was not found" };
                     if (op != "Delete")
-                        Db.Execute(conn, "INSERT OR REPLACE INTO CustomerDocuments (CustomerID, DocumentTypeID, DocumentNumber, IssuedBy, IssuedDate, ExpireDate) " +
-                            "VALUES (@id, NULLIF(@type, 0), @number, @issuer, @issued, @expires)", args);
+                        Db.Execute(conn, "INSERT OR REPLACE INTO CustomerDocuments VALUES (@id, NULLIF(@type, 0), @number, @issuer, @issued, @expires)", args);
                     tx.Commit();
                 }
             }
@@ -72,12 +60,7 @@ namespace BLL
             return new ResponseMessage { Success = true, Message = "Customer " + customer.CustomerID + (op == "Add" ? " added" : op == "Update" ? " updated" : " deleted") };
         }
 
-        internal const string BalanceSql =
-            "SELECT m.AccountNo, c.FirstName || ' ' || c.LastName, m.CurrencyCode, SUM(m.Amount) FROM AccountMovements m " +
-            "JOIN Customers c ON c.CustomerID = m.AccountNo WHERE @account = 0 OR m.AccountNo = @account " +
-            "GROUP BY m.AccountNo, m.CurrencyCode ORDER BY m.AccountNo, m.CurrencyCode";
-
-        // One row per account and currency: deposits - withdrawals + transfers in - transfers out.
+        // One row per account and currency: deposits - withdrawals + transfers in - transfers out; every account where accountNo is 0.
         public List<object> GetAllAccountsWithBalance()
         {
             return GetAccountBalanceByAccountNo(0);
@@ -86,7 +69,8 @@ namespace BLL
         public List<object> GetAccountBalanceByAccountNo(long accountNo)
         {
             using (var conn = Db.Open())
-                return Db.Query(conn, BalanceSql,
+                return Db.Query(conn, "SELECT AccountNo, FirstName || ' ' || LastName, CurrencyCode, SUM(Amount) FROM AccountMovements " +
+                    "JOIN Customers ON CustomerID = AccountNo WHERE @account IN (0, AccountNo) GROUP BY AccountNo, CurrencyCode ORDER BY AccountNo, CurrencyCode",
                     r => (object)new { AccountNo = r.GetInt64(0), AccountName = r.GetString(1), CurrencyCode = r.GetString(2), Balance = Convert.ToDecimal(r[3]) },
                     "@account", accountNo);
         }

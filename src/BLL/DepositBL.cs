@@ -9,7 +9,7 @@ namespace BLL
         public ResponseMessage DepositOperations(Deposit deposit, string Op)
         {
             return Ledger.Save("Deposit", Op, deposit.DepositID, deposit.CustomerID, deposit.CustomerID, deposit.CurrencyCode, deposit.Amount, deposit.DepositDate,
-                "SELECT CustomerID, CustomerID, CurrencyCode, DepositDate FROM Deposits WHERE DepositID = @id",
+                "SELECT DepositDate FROM Deposits WHERE DepositID = @id",
                 Op == "Add" ? "INSERT INTO Deposits (CustomerID, CurrencyCode, Amount, DepositDate, ActionType, CreatedBy, CreatedDate) VALUES (@from, @currency, @amount, @date, @type, @by, @on)"
                 : Op == "Update" ? "UPDATE Deposits SET CustomerID = @from, CurrencyCode = @currency, Amount = @amount, DepositDate = @date WHERE DepositID = @id"
                 : "DELETE FROM Deposits WHERE DepositID = @id",

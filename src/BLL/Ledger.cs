@@ -12,10 +12,10 @@ namespace BLL
     // account's balance below zero in a currency.
     internal static class Ledger
     {
-        // oldRowSql selects the stored row's from-account, to-account, currency and date by @id; sql makes the change
-        // with @id, @from, @to, @currency, @amount, @date and the extra args.
+        // dateSql selects the stored row's date by @id; sql makes the change with @id, @from, @to, @currency, @amount,
+        // @date and the extra args.
         public static ResponseMessage Save(string kind, string op, long id, long from, long to, string currency, decimal amount, DateTime? date,
-            string oldRowSql, string sql, params object[] extra)
+            string dateSql, string sql, params object[] extra)
         {
             string error = op != "Add" && op != "Update" && op != "Delete" ? "Unknown operation: " + op
                 : op != "Add" && id <= 0 ? "Please choose the " + kind.ToLower() + " to " + op.ToLower()
@@ -32,18 +32,12 @@ namespace BLL
                 using (var conn = Db.Open())
                 using (var tx = conn.BeginTransaction())
                 {
-                    var touched = new List<Tuple<long, string, DateTime>>();
-                    if (op != "Add")
-                    {
-                        foreach (var row in Db.Query(conn, oldRowSql, r => new { From = r.GetInt64(0), To = r.GetInt64(1), Currency = r.GetString(2), Date = Db.Date(r[3]).Value }, "@id", id))
-                            touched.AddRange(new[] { Tuple.Create(row.From, row.Currency, row.Date), Tuple.Create(row.To, row.Currency, row.Date) });
-                        if (touched.Count == 0)
-                            return new ResponseMessage { Message = kind + " " + id + " was not found" };
-                    }
+                    var days = op == "Add" ? new List<DateTime>() : Db.Query(conn, dateSql, r => Db.Date(r[0]).Value, "@id", id);
+                    if (op != "Add" && days.Count == 0)
+                        return new ResponseMessage { Message = kind + " " + id + " was not found" };
                     if (op != "Delete")
-                        touched.AddRange(new[] { Tuple.Create(from, currency, date.Value), Tuple.Create(to, currency, date.Value) });
-
-                    var closedDay = touched.Select(t => t.Item3.Date).FirstOrDefault(day =>
+                        days.Add(date.Value);
+                    var closedDay = days.FirstOrDefault(day =>
                         Convert.ToInt64(Db.Scalar(conn, "SELECT COUNT(*) FROM Journals WHERE JournalDate = date(@day) AND IsClosed = 1", "@day", day)) > 0);
                     if (closedDay != default(DateTime))
                         return new ResponseMessage { Message = "The journal of " + closedDay.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + " is closed" };
@@ -52,11 +46,11 @@ namespace BLL
                     if (op == "Add")
                         id = Convert.ToInt64(Db.Scalar(conn, "SELECT last_insert_rowid()"));
 
-                    var overdrawn = touched.FirstOrDefault(t => Convert.ToDecimal(Db.Scalar(conn,
-                        "SELECT IFNULL(SUM(Amount), 0) FROM AccountMovements WHERE AccountNo = @account AND CurrencyCode = @currency",
-                        "@account", t.Item1, "@currency", t.Item2)) < 0);
+                    // No balance was below zero before this change, so one that is now came from it.
+                    var overdrawn = Db.Query(conn, "SELECT AccountNo, CurrencyCode FROM AccountMovements GROUP BY AccountNo, CurrencyCode HAVING ROUND(SUM(Amount), 4) < 0",
+                        r => "account " + r.GetInt64(0) + " would fall below zero in " + r.GetString(1)).FirstOrDefault();
                     if (overdrawn != null)
-                        return new ResponseMessage { Message = "Insufficient balance: account " + overdrawn.Item1 + " would fall below zero in " + overdrawn.Item2 };
+                        return new ResponseMessage { Message = "Insufficient balance: " + overdrawn };
                     tx.Commit();
                 }
             }

@@ -9,7 +9,7 @@ namespace BLL
         public ResponseMessage WithdrawalOperations(Withdrawal withdrawal, string Op)
         {
             return Ledger.Save("Withdrawal", Op, withdrawal.WithdrawalID, withdrawal.CustomerID, withdrawal.CustomerID, withdrawal.CurrencyCode, withdrawal.Amount, withdrawal.WithDrawalDate,
-                "SELECT CustomerID, CustomerID, CurrencyCode, WithDrawalDate FROM Withdrawals WHERE WithdrawalID = @id",
+                "SELECT WithDrawalDate FROM Withdrawals WHERE WithdrawalID = @id",
                 Op == "Add" ? "INSERT INTO Withdrawals (CustomerID, CurrencyCode, Amount, WithDrawalDate, ActionType, CreatedBy, CreatedDate) VALUES (@from, @currency, @amount, @date, @type, @by, @on)"
                 : Op == "Update" ? "UPDATE Withdrawals SET CustomerID = @from, CurrencyCode = @currency, Amount = @amount, WithDrawalDate = @date WHERE WithdrawalID = @id"
                 : "DELETE FROM Withdrawals WHERE WithdrawalID = @id",

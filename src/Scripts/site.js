@@ -1,5 +1,4 @@
-// Posts args as JSON to a page method ("Page.aspx/Method") and hands its answer to done; an answer that is
-// a JSON string is parsed, and a failed call answers { Success: false, Message }.
+// Calls a page method ("Page.aspx/Method"); done gets its answer, parsed where it is JSON, or the failure.
 function call(method, args, done) {
     var xhr = new XMLHttpRequest();
     xhr.open('POST', method);
@@ -23,7 +22,6 @@ function notify(response, after) {
 
 function $(id) { return document.getElementById(id); }
 
-// The values of the inputs with these ids, by id.
 function values(ids) {
     var o = {};
     ids.forEach(function (id) { o[id] = $(id).value; });
@@ -38,13 +36,14 @@ function fill(select, method, valueKey, textKey, after) {
     });
 }
 
-// Writes rows into a tbody, a cell per key (or function of the row); picking a row calls pick with it.
-function table(tbody, rows, keys, pick) {
-    $(tbody).innerHTML = '';
-    rows.forEach(function (r) {
-        var tr = $(tbody).insertRow();
-        keys.forEach(function (k) { tr.insertCell().textContent = typeof k == 'function' ? k(r) : r[k]; });
-        if (pick) tr.onclick = function () { pick(r); };
+// A table of rows, a column per property, into the element id; picking a row calls pick with its index.
+function grid(id, rows, pick) {
+    var keys = Object.keys(rows[0] || {});
+    $(id).innerHTML = '<table border="1"><tr><th>' + keys.join('</th><th>') + '</th></tr></table>';
+    rows.forEach(function (r, i) {
+        var tr = $(id).firstChild.insertRow();
+        keys.forEach(function (k) { tr.insertCell().textContent = r[k]; });
+        if (pick) tr.onclick = function () { pick(i); };
     });
 }
 
@@ -55,8 +54,8 @@ function day(value) {
     return ('0' + d.getDate()).slice(-2) + '/' + ('0' + (d.getMonth() + 1)).slice(-2) + '/' + d.getFullYear();
 }
 
-// A deposit, withdrawal or transfer form: accounts (select.account) and currencies to choose from, the first
-// account's balance, and Add, Update and Delete buttons that send the fields as the object named key, and the date.
+// A deposit, withdrawal or transfer form: accounts (select.account), currencies, the first account's balance,
+// and Add, Update and Delete buttons.
 function money(method, key, fields, date) {
     fill('CurrencyCode', 'FillCurrenciesWithDropdown', 'CurrencyCode', 'CurrencyName');
     document.querySelectorAll('select.account').forEach(function (s) {
@@ -81,4 +80,28 @@ function balance() {
     call('DataLoader.aspx/GetAccountBalanceByAccountNo', { AccountNo: document.querySelector('select.account').value }, function (rows) {
         $('balance').textContent = rows.map(function (r) { return r.CurrencyCode + ' ' + r.Balance; }).join(', ') || 'none';
     });
+}
+
+// The account balances, from a DataLoader method or else from GET api/posting.
+function balances(method) {
+    if (method) return call(method, {}, function (rows) { grid('balances', rows); });
+    var xhr = new XMLHttpRequest();
+    xhr.open('GET', 'api/posting');
+    xhr.onload = function () { grid('balances', JSON.parse(xhr.responseText)); };
+    xhr.send();
+}
+
+// A statement page: account, dates, the hidden texts that the exports print, and the Show button.
+function statement(method) {
+    fill('AccountNo', 'FillAccountsWithDropdown', 'CustomerID', 'AccountName');
+    $('txtStartDate').value = '01' + day().slice(2);
+    $('txtEndDate').value = day();
+    $('txtStartDate').oninput = $('txtEndDate').oninput = function () {
+        $('hdnDateParams').value = 'From ' + $('txtStartDate').value + ' to ' + $('txtEndDate').value;
+        $('hdnReportFooter').value = 'Printed on ' + day();
+    };
+    $('txtEndDate').oninput();
+    $('show').onclick = function () {
+        call(method, { AccountNo: $('AccountNo').value, StartDate: $('txtStartDate').value, EndDate: $('txtEndDate').value }, function (rows) { grid('rows', rows || []); });
+    };
 }

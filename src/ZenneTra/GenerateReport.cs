@@ -3,7 +3,10 @@ using BOL;
 using ClosedXML.Excel;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Web;
 using System.Web.UI;
 
@@ -73,6 +76,20 @@ namespace ZenneTra
             MemoryStream reportStream = new MemoryStream();
             switch (ReportToGenerate)
             {
+                case SupportedReports.DepositStatementReport:
+                case SupportedReports.WithdrawalStatementReport:
+                    var rows = StatementRows(reportParams);
+                    Document document = new Document(PageSize.A4);
+                    PdfWriter.GetInstance(document, reportStream);
+                    document.Open();
+                    document.Add(new Paragraph(CompanyName));
+                    document.Add(new Paragraph(ReportTitle));
+                    document.Add(new Paragraph(ReportDate + "\n\n"));
+                    PdfPTable table = new PdfPTable(rows[0].Length) { WidthPercentage = 100 };
+                    rows.ForEach(row => Array.ForEach(row, table.AddCell));
+                    document.Add(table);
+                    document.Close();
+                    return Readable(reportStream);
                 default:
                     break;
             }
@@ -84,10 +101,44 @@ namespace ZenneTra
             MemoryStream reportStream = new MemoryStream();
             switch (ReportToGenerate)
             {
+                case SupportedReports.DepositStatementReport:
+                case SupportedReports.WithdrawalStatementReport:
+                    var rows = StatementRows(reportParams);
+                    using (XLWorkbook workbook = new XLWorkbook())
+                    {
+                        IXLWorksheet sheet = workbook.Worksheets.Add(ReportTitle);
+                        sheet.Cell(1, 1).Value = CompanyName;
+                        sheet.Cell(2, 1).Value = ReportTitle;
+                        sheet.Cell(3, 1).Value = ReportDate;
+                        sheet.Cell(5, 1).InsertData(rows);
+                        sheet.Cell(6 + rows.Count, 1).Value = FooterDateText;
+                        workbook.SaveAs(reportStream);
+                    }
+                    return Readable(reportStream);
                 default:
                     break;
             }
             return reportStream;
+        }
+
+        // A header row, then one row per deposit or withdrawal of the statement.
+        private List<string[]> StatementRows(ReportParams reportParams)
+        {
+            var rows = new List<string[]> { new[] { "ID", "Account", "Name", "Currency", "Amount", "Date" } };
+            if (ReportToGenerate == SupportedReports.DepositStatementReport)
+                rows.AddRange(new DepositBL().GetDepositStatement(reportParams.StartDate, reportParams.EndDate, reportParams.AccountNo)
+                    .Select(r => new[] { r.DepositID.ToString(), r.AccountNo.ToString(), r.AccountName, r.CurrencyCode, r.Amount.ToString("F2"), r.DepositDate }));
+            else
+                rows.AddRange(new WithdrawalBL().GetWithdrawalStatement(reportParams.StartDate, reportParams.EndDate, reportParams.AccountNo)
+                    .Select(r => new[] { r.WithdrawalID.ToString(), r.AccountNo.ToString(), r.AccountName, r.CurrencyCode, r.Amount.ToString("F2"), r.WithdrawalDate }));
+            return rows;
+        }
+
+        // The pages send GetBuffer() whole: a stream whose buffer is exactly the report.
+        private static MemoryStream Readable(MemoryStream written)
+        {
+            byte[] report = written.ToArray();
+            return new MemoryStream(report, 0, report.Length, false, true);
         }
     }
 }
