@@ -58,7 +58,7 @@ namespace MeldeVel
             Response.Charset = string.Empty;
             Response.Cache.SetCacheability(HttpCacheability.Public);
             Response.AddHeader("Content-Disposition", "attachment; filename=" + strFileName);
-            Response.BinaryWrite(excelMemoryStreamData.GetBuffer());
+            Response.BinaryWrite(excelMemoryStreamData.ToArray());
             Response.End();
         }
 
@@ -72,13 +72,13 @@ namespace MeldeVel
             Response.Charset = string.Empty;
             Response.Cache.SetCacheability(HttpCacheability.Public);
             Response.AddHeader("Content-Disposition", "attachment; filename=" + strFileName);
-            Response.OutputStream.Write(PDFData.GetBuffer(), 0, PDFData.GetBuffer().Length);
+            Response.OutputStream.Write(PDFData.ToArray(), 0, PDFData.ToArray().Length);
             Response.OutputStream.Flush();
             Response.OutputStream.Close();
             Response.End();
         }
 
-        [System.Web.Services.WebMethod]
+        [System.Web.Services.WebMethod(EnableSession = true)]
         public static object GetWithdrawalStatementReportData(string AccountNo, string StartDate, string EndDate)
         {
             List<WithdrawalStatementViewModel> withdrawalStatement = new List<WithdrawalStatementViewModel>();

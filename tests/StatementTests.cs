@@ -1,3 +1,4 @@
+using System.Text;
 using ClosedXML.Excel;
 using UglyToad.PdfPig;
 
@@ -16,6 +17,7 @@ public class StatementTests
         return (site, a, day);
     }
 
+    // The exported file, which must end where its format ends (a PDF's %%EOF, a zip's end record).
     static async Task<Stream> Export(Site site, string kind, string day, string argument)
     {
         var response = await site.Post(kind + "Statement.aspx", new()
@@ -23,7 +25,9 @@ public class StatementTests
             ["__EVENTTARGET"] = "__Page", ["__EVENTARGUMENT"] = argument, ["txtStartDate"] = day, ["txtEndDate"] = day,
             ["hdnDateParams"] = "From " + day, ["hdnReportFooter"] = "Printed on test"
         });
-        return new MemoryStream(await response.Content.ReadAsByteArrayAsync());
+        var file = await response.Content.ReadAsByteArrayAsync();
+        Assert.True(argument.EndsWith("PDFMethod") ? Encoding.ASCII.GetString(file).TrimEnd().EndsWith("%%EOF") : BitConverter.ToInt32(file, file.Length - 22) == 0x06054b50);
+        return new MemoryStream(file);
     }
 
     [Theory]

@@ -89,7 +89,7 @@ namespace ZenneTra
                     rows.ForEach(row => Array.ForEach(row, table.AddCell));
                     document.Add(table);
                     document.Close();
-                    return Readable(reportStream);
+                    break;
                 default:
                     break;
             }
@@ -114,7 +114,7 @@ namespace ZenneTra
                         sheet.Cell(6 + rows.Count, 1).Value = FooterDateText;
                         workbook.SaveAs(reportStream);
                     }
-                    return Readable(reportStream);
+                    break;
                 default:
                     break;
             }
@@ -132,13 +132,6 @@ namespace ZenneTra
                 rows.AddRange(new WithdrawalBL().GetWithdrawalStatement(reportParams.StartDate, reportParams.EndDate, reportParams.AccountNo)
                     .Select(r => new[] { r.WithdrawalID.ToString(), r.AccountNo.ToString(), r.AccountName, r.CurrencyCode, r.Amount.ToString("F2"), r.WithdrawalDate }));
             return rows;
-        }
-
-        // The pages send GetBuffer() whole: a stream whose buffer is exactly the report.
-        private static MemoryStream Readable(MemoryStream written)
-        {
-            byte[] report = written.ToArray();
-            return new MemoryStream(report, 0, report.Length, false, true);
         }
     }
 }
