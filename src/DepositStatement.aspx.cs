@@ -72,7 +72,8 @@ namespace MeldeVel
             Response.Charset = string.Empty;
             Response.Cache.SetCacheability(HttpCacheability.Public);
             Response.AddHeader("Content-Disposition", "attachment; filename=" + strFileName);
-            Response.OutputStream.Write(PDFData.ToArray(), 0, PDFData.ToArray().Length);
+            byte[] pdfBytes = PDFData.ToArray();
+            Response.OutputStream.Write(pdfBytes, 0, pdfBytes.Length);
             Response.OutputStream.Flush();
             Response.OutputStream.Close();
             Response.End();
