@@ -87,9 +87,9 @@ namespace MeldeVel
             try
             {
                 var dateParser = new DateParser();
-                DateTime deposidStartDate = dateParser.ParseThisDate(StartDate);
-                DateTime deposidEndDate = dateParser.ParseThisDate(EndDate);
-                withdrawalStatement = new WithdrawalBL().GetWithdrawalStatement(deposidStartDate, deposidEndDate, Convert.ToInt64(AccountNo));
+                DateTime statementStartDate = dateParser.ParseThisDate(StartDate);
+                DateTime statementEndDate = dateParser.ParseThisDate(EndDate);
+                withdrawalStatement = new WithdrawalBL().GetWithdrawalStatement(statementStartDate, statementEndDate, Convert.ToInt64(AccountNo));
             }
             catch (Exception Ex)
             {
