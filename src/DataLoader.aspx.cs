@@ -66,7 +66,7 @@ namespace MeldeVel
         [WebMethod]
         public static string GetAllAccountsWithBalance()
         {
-            return JsonConvert.SerializeObject((List<Object>)new CustomerBL().GetAllAccountsWithBalance(), Formatting.Indented);
+            return JsonConvert.SerializeObject(new CustomerBL().GetAllAccountsWithBalance(), Formatting.Indented);
         }
 
         [WebMethod]

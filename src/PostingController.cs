@@ -11,7 +11,7 @@ namespace MeldeVel
     {
         public IEnumerable<object> Get()
         {
-            return (List<Object>)new DailyPostingBL().PreviewBalancesBeforeJournalClosing();
+            return new DailyPostingBL().PreviewBalancesBeforeJournalClosing();
         }
 
         public void Post([FromBody] string value)

@@ -32,15 +32,14 @@ namespace MeldeVel
 
         public static Dashboard GetSidebarBalanceInfo()
         {
-            List<Dashboard> balanceInfo = new List<Dashboard>();
-            balanceInfo = new DashboardBL().GetSidebarBalanceInfo();
+            List<Dashboard> balanceInfo = new DashboardBL().GetSidebarBalanceInfo();
 
             return new Dashboard()
             {
-                DepositsInUSD = (balanceInfo).FirstOrDefault(d => d.ActionType == "Deposit").USD,
-                DepositsInZAR = (balanceInfo).FirstOrDefault(d => d.ActionType == "Deposit").ZAR,
-                WithdrawalsInUSD = (balanceInfo).FirstOrDefault(w => w.ActionType == "Withdrawal").USD,
-                WithdrawalsInZAR = (balanceInfo).FirstOrDefault(w => w.ActionType == "Withdrawal").ZAR
+                DepositsInUSD = balanceInfo.FirstOrDefault(d => d.ActionType == "Deposit").USD,
+                DepositsInZAR = balanceInfo.FirstOrDefault(d => d.ActionType == "Deposit").ZAR,
+                WithdrawalsInUSD = balanceInfo.FirstOrDefault(w => w.ActionType == "Withdrawal").USD,
+                WithdrawalsInZAR = balanceInfo.FirstOrDefault(w => w.ActionType == "Withdrawal").ZAR
             };
         }
     }
