@@ -50,8 +50,7 @@ namespace MeldeVel
             customer.CreatedBy = HttpContext.Current.Session["UserID"].ToString();
 
             var result = customerBL.CustomerOperations(customer, Op);
-            string jsonConvertedResult = JsonConvert.SerializeObject(result, Formatting.Indented);
-            return jsonConvertedResult;
+            return JsonConvert.SerializeObject(result, Formatting.Indented);
         }
     }
 }

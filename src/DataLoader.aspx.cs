@@ -38,9 +38,7 @@ namespace MeldeVel
         {
             var doctypes = new DocumentTypeBL().GetAll().Select(t => new { DocTypeId = (int)t.DocumentTypeID, t.DocumentTypeName }).ToList();
 
-            string documentTypes = JsonConvert.SerializeObject(doctypes, Formatting.Indented);
-
-            return documentTypes;
+            return JsonConvert.SerializeObject(doctypes, Formatting.Indented);
         }
 
         [WebMethod]
@@ -48,19 +46,15 @@ namespace MeldeVel
         {
             var currencies = new CurrencyBL().GetAll().Select(c => new { c.CurrencyCode, CurrencyName = c.CurrencyCode + " - " + c.CurrencyName }).ToList();
 
-            string webCurrencies = JsonConvert.SerializeObject(currencies, Formatting.Indented);
-
-            return webCurrencies;
+            return JsonConvert.SerializeObject(currencies, Formatting.Indented);
         }
 
         [WebMethod]
         public static string FillAccountsWithDropdown()
         {
-            string myAccounts = JsonConvert.SerializeObject(new CustomerBL()
+            return JsonConvert.SerializeObject(new CustomerBL()
                 .GetAll().Select(c => new { c.CustomerID, AccountName = c.CustomerID + " - " + c.FirstName + " " + c.MiddleName + " " + c.LastName }).ToList(),
                 Formatting.Indented);
-
-            return myAccounts;
         }
 
         [WebMethod]

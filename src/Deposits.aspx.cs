@@ -31,8 +31,7 @@ namespace MeldeVel
             deposit.CreatedDate = DateTime.Now;
 
             var result = depositBL.DepositOperations(deposit, Op);
-            string jsonConvertedResult = JsonConvert.SerializeObject(result, Formatting.Indented);
-            return jsonConvertedResult;
+            return JsonConvert.SerializeObject(result, Formatting.Indented);
         }
     }
 }

@@ -30,8 +30,7 @@ namespace MeldeVel
             transfer.CreatedDate = DateTime.Now;
 
             var result = transferBL.TransferOperations(transfer, Op);
-            string jsonConvertedResult = JsonConvert.SerializeObject(result, Formatting.Indented);
-            return jsonConvertedResult;
+            return JsonConvert.SerializeObject(result, Formatting.Indented);
         }
     }
 }
